@@ -133,7 +133,7 @@ namespace NoodlePendulum
             CompositionTarget.Rendering += new EventHandler(MainHandler);
         }
 
-        void MainHandler(object o, EventArgs sender)
+        void MainHandler(object sender, EventArgs e)
         {
             for (int i = 0; i < 10; i++)
             {
