@@ -94,8 +94,7 @@ namespace NoodlePendulum
         {
             // The slider gives degrees from 0 to 90; th holds radians measured from the vertical,
             // for example 30 becomes about 0.524.
-            double th0 = slider1.Value;
-            th = th0 * Math.PI / 180.0;
+            th = slider1.Value * Math.PI / 180.0;
             ah = 0.0;
             // Starting string length is 4 units, and the run ends when it reaches zero.
             px = 4.0;

@@ -36,8 +36,7 @@ namespace NoodlePendulum
 
         public void setColor(Color c)
         {
-            SolidColorBrush scb = new SolidColorBrush(c);
-            obj.Fill = scb;
+            obj.Fill = new SolidColorBrush(c);
         }
 
 
