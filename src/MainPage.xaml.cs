@@ -72,7 +72,7 @@ namespace NoodlePendulum
         double se;
 
         MyCircle ball;
-        Line lines;
+        Line line;
 
         public MainPage()
         {
@@ -108,13 +108,13 @@ namespace NoodlePendulum
             x1 = px * Math.Sin(th);
             y1 = px * Math.Cos(th);
 
-            lines = new Line();
-            lines.X1 = dispX(0.0);
-            lines.Y1 = dispY(0.0);
-            lines.X2 = dispX(x1);
-            lines.Y2 = dispY(y1);
-            lines.Stroke = new SolidColorBrush(Colors.Black);
-            LayoutRoot.Children.Add(lines);
+            line = new Line();
+            line.X1 = dispX(0.0);
+            line.Y1 = dispY(0.0);
+            line.X2 = dispX(x1);
+            line.Y2 = dispY(y1);
+            line.Stroke = new SolidColorBrush(Colors.Black);
+            LayoutRoot.Children.Add(line);
 
             ball = new MyCircle(dispX(x1), dispY(y1), R_BALL);
 
@@ -146,8 +146,8 @@ namespace NoodlePendulum
             ball.y = dispY(y1);
             ball.Action();
 
-            lines.X2 = dispX(x1);
-            lines.Y2 = dispY(y1);
+            line.X2 = dispX(x1);
+            line.Y2 = dispY(y1);
 
             DebugText.Text = "Sum Energy = " + se.ToString("F");
 
