@@ -66,7 +66,7 @@ namespace NoodlePendulum
         double ah;
 
         /// <summary>
-        /// Accumulates fk + tmp on every diff1 call, four times per step, so the displayed figure
+        /// Accumulates fk + centripetal on every diff1 call, four times per step, so the displayed figure
         /// is a running sum rather than an instantaneous energy.
         /// </summary>
         double se;
@@ -206,9 +206,9 @@ namespace NoodlePendulum
             // Gravity along the string plus the centripetal term px*ah². For example, at th=0,
             // px=4 and ah=0 the value is 9.8, giving -0.49 with T=0.05.
             double fk = G * Math.Cos(tt);
-            double tmp = xx * aa * aa;
-            se += fk + tmp;
-            return -T * (fk + tmp) / M;
+            double centripetal = xx * aa * aa;
+            se += fk + centripetal;
+            return -T * (fk + centripetal) / M;
         }
         private double diff2(double xx, double tt, double vv, double aa)
         {
